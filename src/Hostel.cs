@@ -677,4 +677,167 @@ namespace Hostel
 			entity.Hostel_Bed_Master = null;
 		}
 	}
+	
+	/// <summary>
+	/// A room, with the set of beds in it; the set and the link on each bed are kept in step through the
+	/// attach and detach callbacks.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Hostel_RoomNo_Master")]
+	public class Hostel_RoomNo_Master : global::System.ComponentModel.INotifyPropertyChanging, global::System.ComponentModel.INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _RoomNo_Id;
+		
+		private EntitySet<Hostel_Bed_Master> _Hostel_Bed_Masters;
+		
+		public Hostel_RoomNo_Master()
+		{
+			this._Hostel_Bed_Masters = new EntitySet<Hostel_Bed_Master>(new Action<Hostel_Bed_Master>(this.attach_Hostel_Bed_Masters), new Action<Hostel_Bed_Master>(this.detach_Hostel_Bed_Masters));
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_RoomNo_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int RoomNo_Id
+		{
+			get
+			{
+				return this._RoomNo_Id;
+			}
+			set
+			{
+				if ((this._RoomNo_Id != value))
+				{
+					this.SendPropertyChanging();
+					this._RoomNo_Id = value;
+					this.SendPropertyChanged("RoomNo_Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Hostel_RoomNo_Master_Hostel_Bed_Master", Storage="_Hostel_Bed_Masters", ThisKey="RoomNo_Id", OtherKey="RoomNo_Id")]
+		public EntitySet<Hostel_Bed_Master> Hostel_Bed_Masters
+		{
+			get
+			{
+				return this._Hostel_Bed_Masters;
+			}
+			set
+			{
+				this._Hostel_Bed_Masters.Assign(value);
+			}
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		private void attach_Hostel_Bed_Masters(Hostel_Bed_Master entity)
+		{
+			this.SendPropertyChanging();
+			entity.Hostel_RoomNo_Master = this;
+		}
+		
+		private void detach_Hostel_Bed_Masters(Hostel_Bed_Master entity)
+		{
+			this.SendPropertyChanging();
+			entity.Hostel_RoomNo_Master = null;
+		}
+	}
+	
+	/// <summary>
+	/// A registered student, with the set of bed assignments pointing at it, kept in step the same way.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Stu_Registration")]
+	public class Stu_Registration : global::System.ComponentModel.INotifyPropertyChanging, global::System.ComponentModel.INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _STU_ID;
+		
+		private EntitySet<Hostel_BedAssign_Master> _Hostel_BedAssign_Masters;
+		
+		public Stu_Registration()
+		{
+			this._Hostel_BedAssign_Masters = new EntitySet<Hostel_BedAssign_Master>(new Action<Hostel_BedAssign_Master>(this.attach_Hostel_BedAssign_Masters), new Action<Hostel_BedAssign_Master>(this.detach_Hostel_BedAssign_Masters));
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_STU_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int STU_ID
+		{
+			get
+			{
+				return this._STU_ID;
+			}
+			set
+			{
+				if ((this._STU_ID != value))
+				{
+					this.SendPropertyChanging();
+					this._STU_ID = value;
+					this.SendPropertyChanged("STU_ID");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Stu_Registration_Hostel_BedAssign_Master", Storage="_Hostel_BedAssign_Masters", ThisKey="STU_ID", OtherKey="STU_ID")]
+		public EntitySet<Hostel_BedAssign_Master> Hostel_BedAssign_Masters
+		{
+			get
+			{
+				return this._Hostel_BedAssign_Masters;
+			}
+			set
+			{
+				this._Hostel_BedAssign_Masters.Assign(value);
+			}
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		private void attach_Hostel_BedAssign_Masters(Hostel_BedAssign_Master entity)
+		{
+			this.SendPropertyChanging();
+			entity.Stu_Registration = this;
+		}
+		
+		private void detach_Hostel_BedAssign_Masters(Hostel_BedAssign_Master entity)
+		{
+			this.SendPropertyChanging();
+			entity.Stu_Registration = null;
+		}
+	}
 }
