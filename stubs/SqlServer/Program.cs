@@ -77,7 +77,8 @@ namespace SqlServer
 					{
 						// transaction manager: 5 begin, 7 commit, 8 rollback
 						int request = BitConverter.ToInt16(m, headers);
-						Run(db, null, request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : "ROLLBACK", null);
+						try { new SqliteCommand(request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : "ROLLBACK", db).ExecuteNonQuery(); }
+						catch (SqliteException) { }
 						Token(w, 0xE3, e =>
 						{
 							e.Write((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
@@ -138,7 +139,7 @@ namespace SqlServer
 			return (type == 0xE7 ? Encoding.Unicode : Ansi).GetString(r.ReadBytes(size));
 		}
 
-		/// <summary>Runs each statement of the text on SQLite; with w null, only runs it.</summary>
+		/// <summary>Runs each statement of the text on SQLite and writes its results.</summary>
 		static void Run(SqliteConnection db, BinaryWriter w, string text, Dictionary<string, object> values)
 		{
 			int last = -1;
@@ -150,12 +151,10 @@ namespace SqlServer
 					var top = Regex.Match(part, @"^\s*SELECT TOP \((\d+)\) (.*)$", RegexOptions.Singleline);
 					using (var cmd = new SqliteCommand(top.Success ? "SELECT " + top.Groups[2].Value + " LIMIT " + top.Groups[1].Value : part, db))
 					{
-						if (values != null)
-							foreach (var v in values)
-								if (Regex.IsMatch(part, Regex.Escape(v.Key) + @"\b")) cmd.Parameters.AddWithValue(v.Key, v.Value);
+						foreach (var v in values)
+							if (Regex.IsMatch(part, Regex.Escape(v.Key) + @"\b")) cmd.Parameters.AddWithValue(v.Key, v.Value);
 						using (var reader = cmd.ExecuteReader())
 						{
-							if (w == null) continue;
 							// SQLite's change count is stale after anything but INSERT, UPDATE or DELETE
 							bool dml = Regex.IsMatch(part, @"^\s*(INSERT|UPDATE|DELETE)\b", RegexOptions.IgnoreCase);
 							long count = reader.FieldCount > 0 ? Rows(w, reader) : reader.RecordsAffected;
@@ -167,10 +166,9 @@ namespace SqlServer
 			}
 			catch (SqliteException e)
 			{
-				if (w != null) Error(w, e.Message);
+				Error(w, e.Message);
 				return;
 			}
-			if (w == null) return;
 			if (last < 0) Done(w, 0, 0);
 			else ((MemoryStream)w.BaseStream).GetBuffer()[last] &= 0xFE;
 		}
