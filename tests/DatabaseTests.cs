@@ -22,8 +22,8 @@ namespace Hostel.Tests
 		}
 	}
 
-	/// <summary>One test a job, each through a DataContext on DataConnection.cn.</summary>
-	public class JobTests : IClassFixture<StandIn>
+	/// <summary>Hostels, classes, rooms and bed assignments, each through a DataContext on DataConnection.cn.</summary>
+	public class DatabaseTests : IClassFixture<StandIn>
 	{
 		[Fact]
 		public void ConnectionNeedsItsString()
